@@ -53,8 +53,7 @@ namespace ParallelFor
                 t2 = stop2 - start2;
             }
             Console.WriteLine("TT2: " + t2);
-            // Integer division, e.g. 900 / 250 prints 3.
-            Console.WriteLine("Przyspieszenie: " + t1 / t2);
+            Console.WriteLine("Przyspieszenie: " + (double)t1 / t2);
         }
        
     }
