@@ -4,8 +4,6 @@ namespace ParallelFor
 {
     class Program
     {
-        private static object coś = new object();
-
         /// <summary>
         /// Ten Asin(Sin(x)) passes give fixed work per call. Inputs from NextDouble lie in [0, 1),
         /// inside Asin's range, so the value stays roughly unchanged.
@@ -36,8 +34,6 @@ namespace ParallelFor
             t1 = stop1 - start1;
             Console.WriteLine("TT1: " + t1);
             {
-                
-                object locker = new object();
                 double[] wyniki = new double[tablica.Length];
                 int start2 = Environment.TickCount;
                 // Same repetitions over the same input, so both timings cover identical work. Each
